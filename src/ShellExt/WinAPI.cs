@@ -332,7 +332,7 @@ namespace ShellExt
                         if (_IgnoreProcList == null)
                         {
                             _IgnoreProcList = new List<string>();
-                            XmlNodeList ignoreNodeList = Framework.ClientCustomizeInfoHelper.GetNode(@"config/ignoreproclist").SelectNodes("items/item");
+                            XmlNodeList ignoreNodeList = Com.mileFen.Framework.ClientCustomizeInfoHelper.GetNode(@"config/ignoreproclist").SelectNodes("items/item");
 
                             foreach (XmlNode node in ignoreNodeList)
                             {
@@ -536,6 +536,34 @@ namespace ShellExt
                
     }
 
+    public class WINAPI
+    {
+        public const int SW_HIDE = 0;
+        public const int SW_SHOW = 5;
+        public const uint SPI_SETWORKAREA = 0x002F;
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct RECT
+        {
+            public int left;
+            public int top;
+            public int right;
+            public int bottom;
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "FindWindowA")]
+        public static extern IntPtr FindWindow(String lpClassName, String lpWindowName);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
+
+        [System.Runtime.InteropServices.DllImport("User32.dll")]
+        public static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern bool SystemParametersInfo(uint uiAction, uint uiParam, ref RECT pvParam, uint fWinIni);
+    }
+
 
     /// <summary>
     /// Constants used by the GetWindow method.
@@ -609,6 +637,15 @@ namespace ShellExt
         /// &lt;para&gt;Windows 95/98:  Is the max constant as of the latest CY.  Anything below is unsupported.&lt;/para&gt;
         /// </summary>
         MAX = GW.CHILD + 1,
+    }
+
+    /// <summary>
+    /// Constants used by the SystemParametersInfo method with ANIMATIONINFO.
+    /// </summary>
+    public enum SPI : uint
+    {
+        GETANIMATION = 0x0048,
+        SETANIMATION = 0x0049
     }
 
     /// <summary>
