@@ -25,7 +25,7 @@ typedef struct { uint32_t cbSize; int iMinAnimate; } ANIMATIONINFO;
 static WND windows[4096];
 static intptr_t count;
 static RECT workarea;
-static ANIMATIONINFO animation = { sizeof(ANIMATIONINFO), 1 };
+static int minAnimate = 1;
 
 static WND *window(intptr_t hWnd)
 {
@@ -149,14 +149,13 @@ int SystemParametersInfoA(uint32_t uiAction, uint32_t uiParam, void *pvParam, ui
         *(RECT *)pvParam = workarea;
         return 1;
     case SPI_SETANIMATION:
-        if (info->cbSize != sizeof *info)
-            return 0;
-        animation.iMinAnimate = info->iMinAnimate;
-        return 1;
     case SPI_GETANIMATION:
         if (info->cbSize != sizeof *info)
             return 0;
-        info->iMinAnimate = animation.iMinAnimate;
+        if (uiAction == SPI_SETANIMATION)
+            minAnimate = info->iMinAnimate;
+        else
+            info->iMinAnimate = minAnimate;
         return 1;
     }
     return 0;

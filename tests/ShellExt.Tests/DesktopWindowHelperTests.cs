@@ -10,7 +10,7 @@ namespace ShellExt.Tests
     public class DesktopWindowHelperTests
     {
         // 每个进程只有一个DesktopWindowHelper，测试共用它
-        internal static DesktopWindowHelper Helper
+        static DesktopWindowHelper Helper
         {
             get { return DesktopWindowHelper.Instance ?? new DesktopWindowHelper(); }
         }
