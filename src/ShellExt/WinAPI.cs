@@ -47,12 +47,12 @@ namespace ShellExt
     public class TB
     {
         //获取按钮信息
-        public const uint GETBUTTON = 1024 + 23;
+        public const uint GETBUTTON = WM.USER + 23;
         //查询按钮个数
-        public const uint BUTTONCOUNT = 1024 + 24;
-        public const uint CUSTOMIZE = 1024 + 27;
-        public const uint GETBUTTONTEXTA = (1024 + 45);
-        public const uint GETBUTTONTEXTW = (1024 + 75);
+        public const uint BUTTONCOUNT = WM.USER + 24;
+        public const uint CUSTOMIZE = WM.USER + 27;
+        public const uint GETBUTTONTEXTA = (WM.USER + 45);
+        public const uint GETBUTTONTEXTW = (WM.USER + 75);
     }
     public class TBSTATE
     {
