@@ -521,7 +521,7 @@ namespace ShellExt
                 WINAPI.ShowWindow(taskbar, WINAPI.SW_SHOW); 
             }
 
-            WINAPI.PostMessage(taskbar, 5u, (IntPtr)0, IntPtr.Zero);
+            WINAPI.PostMessage(taskbar, 5u, IntPtr.Zero, IntPtr.Zero);
         }
         
         public static void SetWorkingArea(Rectangle rect)
